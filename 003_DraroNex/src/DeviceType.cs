@@ -1,0 +1,7 @@
+namespace DraroNex;
+
+public enum DeviceType
+{
+    Text,
+    Number
+}
