@@ -128,7 +128,7 @@ public partial class Form1 : Form
             {
                 switch (action)
                 {
-                    case Operations.ClearHotKey:
+                    case Operations.HOTKEY_REGISTERED:
                         // The hotkey registration was made against this form's handle on the UI
                         // thread. Disposing it is therefore posted to the UI thread rather than
                         // done on the calling thread.
@@ -145,7 +145,7 @@ public partial class Form1 : Form
                         // therefore still be registered when UndoOperations returns.
                         this.BeginInvoke((Action)Action);
                         break;
-                    case Operations.CloseSocket:
+                    case Operations.OPEN_IPPORT:
                         // The connection is closed only if it still reports as connected. A
                         // missing input or a link that already dropped is skipped without logging
                         // anything.
@@ -156,7 +156,7 @@ public partial class Form1 : Form
                         }
 
                         break;
-                    case Operations.CloseSerialPort:
+                    case Operations.OPEN_COMPORT:
                         if (this.input?.Connected == true)
                         {
                             this.eventLogUpdater.Update("Closing COM port...", true);
@@ -164,23 +164,23 @@ public partial class Form1 : Form
                         }
 
                         break;
-                    case Operations.MakeToggleButtons:
+                    case Operations.TOGGLE_BUTTONS:
                         this.ToggleButtons();
                         break;
-                    case Operations.AddTabs:
+                    case Operations.REMOVETABS:
                         this.BeginInvoke(this.AddTabs);
                         break;
-                    case Operations.ComMonitor:
+                    case Operations.SERIALMONITOR_REGISTERED:
                         this.monitor?.Dispose();
                         break;
-                    case Operations.ButtonName:
+                    case Operations.STARTBUTTON_RENAMED:
                         this.BeginInvoke(
                             () =>
                             {
                                 StartButton.Text = "Start";
                             });
                         break;
-                    case Operations.Tray:
+                    case Operations.MINIMIZED_TO_TRAY:
                         this.BeginInvoke(this.RestoreFromTray);
                         break;
                 }

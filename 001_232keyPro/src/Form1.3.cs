@@ -89,7 +89,7 @@ namespace _232key_Pro
             try
             {
                 string localAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                (filePath, version) = UserConfigUtils.FindLatestUserConfigFile([Path.Combine(localAppDataPath, "Apps", "2.0", "Data")], typeof(Properties.Settings).FullName!);
+                (filePath, version) = UserConfigImporter.FindImportableSettingsFile(UserConfigImporter.GetAppInfo(typeof(Properties.Settings)).CompanyName, "232key", typeof(Properties.Settings).FullName!, null, [Path.Combine(localAppDataPath, "Apps", "2.0", "Data")]);
             }
             catch (Exception error)
             {
@@ -113,7 +113,7 @@ namespace _232key_Pro
                         Properties.Settings.Default.UPGRADEREQUIRED = false; // after reset "updaterequired" becomes true again
                         // Copied values land on top of the reset defaults; any setting missing
                         // from the source file keeps its default.
-                        UserConfigUtils.CopyUserSettings(filePath, typeof(Properties.Settings).FullName!);
+                        UserConfigImporter.ImportSettings(Properties.Settings.Default, filePath, typeof(Properties.Settings).FullName!);
                         // Runs last, once KEYS2 and the copied values are in place.
                         ComponentLicenseUpdate();
                     }

@@ -24,7 +24,7 @@ public partial class Form1 : Form
 	/// the script, opens the device and awaits the read/type loop until it ends or is cancelled.
 	/// Every UI change is recorded on the operations stack so the finally block can undo it.
 	/// </summary>
-	private async void StartButton_Click(object sender, EventArgs e)
+	private async Task StartLogging()
 	{
 		// Blocks only when the licence list exists, reports no PRO licence and the trial is
 		// flagged expired; a null licence list never blocks.
@@ -57,11 +57,11 @@ public partial class Form1 : Form
 				ToggleButtons();
 
 				// important: do not change the order of these pushes, otherwise checks on running thread contexts will likely fail
-				operations.Push(Operations.ToggleButtons);
+				operations.Push(Operations.TOGGLE_BUTTONS);
 				RemoveTabs();
-				operations.Push(Operations.AddTabs);
+				operations.Push(Operations.REMOVETABS);
 				StartButton.Text = "Stop";
-				operations.Push(Operations.StartButtonText);
+				operations.Push(Operations.STARTBUTTON_RENAMED);
 			}
 
 			// Polling without a command would give the timer nothing to send, so the run stops
@@ -102,6 +102,7 @@ public partial class Form1 : Form
 			PribeNo.ScriptingHost host = await Task.Run(()
 					=> new PribeNo.ScriptingHost(uses + legacyCode + script))
 				.ConfigureAwait(true);
+			PribeNo.ScriptingHost.GlobalsInstance.eventLogUpdater = eventLogUpdater;
 
 			// A Stop during compilation is only noticed here, before any device is opened.
 			if (cts.IsCancellationRequested) throw new TaskCanceledException("Stopped by user.");
@@ -126,6 +127,8 @@ public partial class Form1 : Form
 								.GetString(Properties.Settings.Default.COMMAND),
 							Encoding.GetEncoding(Properties.Settings.Default.ENCODING))
 						: string.Empty, HandleExceptionFromTimer);
+				if (RegisterHotKey(ref hotKeyRegister, Properties.Settings.Default.HOTKEY))
+					operations.Push(Operations.HOTKEY_REGISTERED);
 			}
 
 			eventLogUpdater.UpdateSettings(Properties.Settings.Default.EVENTLOGMAXLINES,
@@ -142,7 +145,7 @@ public partial class Form1 : Form
 				notifyIcon.ShowBalloonTip(3000);
 				// Recorded last so that undoing it happens first and the window is restored before
 				// the other UI changes are reverted.
-				operations.Push(Operations.Restore);
+				operations.Push(Operations.MINIMIZED_TO_TRAY);
 			}
 
 			using (var output = new KeyboardOutput(Properties.Settings.Default.OUTPUTMETHOD))
@@ -181,7 +184,8 @@ public partial class Form1 : Form
 
 						// Pushed only after Connect succeeds, so a failed open never queues a
 						// close of a port that is not open.
-						operations.Push(Operations.CloseComPort);
+						operations.Push(Operations.OPEN_COMPORT);
+						pollDevice = this.input.CommandTimerTickAsync;
 
 						if (result.Length > 0) eventLogUpdater.Update(result, true);
 						eventLogUpdater.Update(this.input.StatusMessage(), true);
@@ -208,7 +212,8 @@ public partial class Form1 : Form
 							cts.Token);
 						// Like the COM case, the close is queued only after the connection is
 						// made.
-						operations.Push(Operations.CloseTcpClient);
+						operations.Push(Operations.OPEN_IPPORT);
+						pollDevice = this.input.CommandTimerTickAsync;
 						eventLogUpdater.Update(this.input.StatusMessage(), true);
 
                         // apply read timeout

@@ -2,14 +2,14 @@ using CSRegisterHotkey;
 using DraroNex;
 using IxvaNia;
 using PribeNo;
-using BelrerexSimpleLc;
+using SmartluxSimpleLc;
 using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Globalization;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
-using License = BelrerexSimpleLc.License;
+using License = SmartluxSimpleLc.License;
 
 namespace _232key_Pro
 {

@@ -1,5 +1,5 @@
 using DraroNex;
-using static DraroNex.SettingsHelper;
+using DraroNex.SettingsHelper;
 using SmartluxKeyNet;
 
 namespace _232key_Pro;

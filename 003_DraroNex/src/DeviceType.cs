@@ -3,5 +3,6 @@ namespace DraroNex;
 public enum DeviceType
 {
     Text,
-    Number
+    Number,
+    Json
 }

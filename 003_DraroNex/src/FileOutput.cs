@@ -15,7 +15,7 @@ public static class OutputFactory
     /// </summary>
     public static FileOutput GetFileOutput(Stream stream, CancellationTokenSource cts, char valueSeparator, string newLine, int combineLines, string dateFormat, string timeFormat, DateTimeFormatInfo dtfi, bool addInfo, bool addLineNo, string comment, bool checkMaxLines = false, BigInteger maxLines = default, bool autoFlush = false)
     {
-        if (checkMaxLines) return new FileOutputMax(stream) { Cts = cts, ValueSeparator = valueSeparator, NewLine = newLine, CombineLines = combineLines, DateFormat = dateFormat, TimeFormat = timeFormat, Dtfi = dtfi, AddInfo = addInfo, AddLineNo = addLineNo, Comment = comment, MaxLines = maxLines, AutoFlush = autoFlush };
+        if (checkMaxLines) return new FileOutputMax(stream) { Cts = cts, ValueSeparator = valueSeparator, NewLine = newLine, CombineLines = Math.Max(combineLines, 1), DateFormat = dateFormat, TimeFormat = timeFormat, Dtfi = dtfi, AddInfo = addInfo, AddLineNo = addLineNo, Comment = comment, MaxLines = maxLines, AutoFlush = autoFlush };
         if (combineLines > 1) return new FileOutputCombine(stream) { Cts = cts, ValueSeparator = valueSeparator, NewLine = newLine, CombineLines = combineLines, DateFormat = dateFormat, TimeFormat = timeFormat, Dtfi = dtfi, AddInfo = addInfo, AddLineNo = addLineNo, Comment = comment, AutoFlush = autoFlush };
         if (addInfo) return new FileOutputAddInfo(stream) { Cts = cts, ValueSeparator = valueSeparator, NewLine = newLine, DateFormat = dateFormat, TimeFormat = timeFormat, Dtfi = dtfi, AddInfo = addInfo, AddLineNo = addLineNo, Comment = comment, AutoFlush = autoFlush };
         return new FileOutput(stream) { Cts = cts, ValueSeparator = valueSeparator, NewLine = newLine, DateFormat = dateFormat, TimeFormat = timeFormat, Dtfi = dtfi, AutoFlush = autoFlush };
@@ -92,5 +92,21 @@ public class FileOutputCombine : FileOutputAddInfo
             combinedData = "";
         }
         else combinedData += $"{line.Data}{ValueSeparator}";
+    }
+}
+public class FileOutputMax : FileOutputCombine
+{
+    protected internal BigInteger MaxLines { get; set; }
+
+    internal FileOutputMax(Stream stream) : base(stream) { }
+
+    /// <summary>
+    /// Writes as FileOutputCombine does and cancels Cts once MaxLines rows are written, which ends
+    /// the session.
+    /// </summary>
+    public override async Task OutputAsync(Line line)
+    {
+        await base.OutputAsync(line).ConfigureAwait(false);
+        if (LineNumber >= MaxLines) Cts?.Cancel();
     }
 }

@@ -143,7 +143,7 @@ namespace RaldeZo
             System.Configuration.ApplicationSettingsBase settings,
             string userConfigFile,
             string settingsSection,
-            IReadOnlySet<string>? skipSettings = null
+            ISet<string>? skipSettings = null
         )
         {
             if (settings is null)
@@ -299,7 +299,7 @@ namespace RaldeZo
         /// Returns true if the current user settings contain any non-default values for user-scoped settings.
         /// Used to determine upgrade 'firstRun' state.
         /// </summary>
-        public static bool HasNonDefaultSettings(System.Configuration.ApplicationSettingsBase settings, IReadOnlySet<string>? ignoreSettings = null)
+        public static bool HasNonDefaultSettings(System.Configuration.ApplicationSettingsBase settings, ISet<string>? ignoreSettings = null)
         {
             if (settings is null)
                 throw new ArgumentNullException(nameof(settings));

@@ -1,0 +1,103 @@
+using System.Reflection;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace _232key_Pro.Tests;
+
+/// <summary>
+/// One UI thread for all tests, with a message loop and Program's ThreadException handler, as
+/// Program.Main sets them up. Message boxes are closed as they open and their texts kept.
+/// </summary>
+internal static class Ui
+{
+    private static readonly SynchronizationContext Context;
+    public static readonly List<string> Dialogs = [];
+
+    static Ui()
+    {
+        using ManualResetEventSlim ready = new();
+        SynchronizationContext? context = null;
+        Thread thread = new(() =>
+        {
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += (s, e) => Call(typeof(Program), "Application_ThreadException", s, e);
+            context = new WindowsFormsSynchronizationContext();
+            SynchronizationContext.SetSynchronizationContext(context);
+            System.Windows.Forms.Timer timer = new() { Interval = 100 };
+            timer.Tick += (s, e) => CloseMessageBoxes();
+            timer.Start();
+            ready.Set();
+            Application.Run();
+        }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        ready.Wait();
+        Context = context!;
+    }
+
+    private static void CloseMessageBoxes()
+    {
+        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+        {
+            if (form.GetType().Name != "MessageBoxForm") continue;
+            lock (Dialogs) Dialogs.Add(form.Text + ": " + Get(form, "msgbox_text"));
+            form.DialogResult = DialogResult.No;
+        }
+    }
+
+    public static Task Run(Func<Task> body)
+    {
+        TaskCompletionSource<bool> done = new();
+        Context.Post(async _ =>
+        {
+            try
+            {
+                await body();
+                done.SetResult(true);
+            }
+            catch (Exception ex)
+            {
+                done.SetException(ex);
+            }
+        }, null);
+        return done.Task;
+    }
+
+    public static Task Run(Action body) => Run(() => { body(); return Task.CompletedTask; });
+
+    /// <summary>
+    /// Waits, with the message loop running, until the condition holds.
+    /// </summary>
+    public static async Task Until(Func<bool> condition, int milliseconds = 15000)
+    {
+        for (int waited = 0; !condition(); waited += 50)
+        {
+            if (waited > milliseconds) throw new TimeoutException("Condition not met in time");
+            await Task.Delay(50);
+        }
+    }
+
+    public static object? Get(object target, string field) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(target);
+
+    public static T Get<T>(object target, string field) => (T)Get(target, field)!;
+
+    public static object? Call(object target, string method, params object?[] args)
+    {
+        Type type = target as Type ?? target.GetType();
+        return type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)!
+            .Invoke(target is Type ? null : target, args);
+    }
+
+    /// <summary>
+    /// A shown main window, made as Program.Main makes it, with Program's field pointing at it.
+    /// </summary>
+    public static async Task<Form1> ShowForm1()
+    {
+        Form1 form = new("/tmp/user.config", string.Empty);
+        typeof(Program).GetField("form", BindingFlags.Static | BindingFlags.NonPublic)!.SetValue(null, form);
+        form.Show();
+        await Until(() => Get<bool>(form, "componentsInitialized"));
+        return form;
+    }
+}
