@@ -80,6 +80,9 @@ internal static class Ui
     public static object? Get(object target, string field) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(target);
 
+    public static void Set(object target, string field, object? value) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(target, value);
+
     public static T Get<T>(object target, string field) => (T)Get(target, field)!;
 
     public static object? Call(object target, string method, params object?[] args)

@@ -52,7 +52,17 @@ public class ComInput(Encoding encoding, string terminator, CancellationToken ct
         return string.Empty;
     }
 
-    public Task<Line> ReadLineAsync() => Task.Run(() => Utility.ReadNextLine(port, Terminator, Encoding, CtsToken));
+    /// <summary>
+    /// Without a read timeout the read blocks until a byte comes, and closing the port does not
+    /// wake it under Mono, so cancellation ends the wait here.
+    /// </summary>
+    public async Task<Line> ReadLineAsync()
+    {
+        Task<Line> read = Task.Run(() => Utility.ReadNextLine(port, Terminator, Encoding, CtsToken));
+        await Task.WhenAny(read, Task.Delay(-1, CtsToken)).ConfigureAwait(false);
+        CtsToken.ThrowIfCancellationRequested();
+        return await read.ConfigureAwait(false);
+    }
 
     public Task SendCommandAsync(byte[] command) => Task.Run(() => Utility.SendCommand(port, command));
 

@@ -20,7 +20,19 @@ public record State(SynchronizationContext Context, IProgress<ProgressReport> Pr
         }
         catch (Exception ex)
         {
-            Context.Post(ExceptionHandler.Invoke, ex);
+            // What the handler throws goes to Application.OnThreadException, as Windows Forms on
+            // Windows does with a posted callback's exception; Mono would drop it.
+            Context.Post(_ =>
+            {
+                try
+                {
+                    ExceptionHandler(ex);
+                }
+                catch (Exception thrown)
+                {
+                    System.Windows.Forms.Application.OnThreadException(thrown);
+                }
+            }, null);
         }
     }
 }
