@@ -23,6 +23,5 @@ public class LicenseTests
         Assert.StartsWith("Trial expired", Assert.Single(Ui.Dialogs));
         Assert.False(Ui.Get<bool>(form, "running"));
         Assert.Equal(7, Ui.Get<TabControl>(form, "TabControl").TabPages.Count);
-        form.Dispose();
     });
 }

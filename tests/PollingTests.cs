@@ -40,6 +40,5 @@ public class PollingTests
 
         ((HotKeyRegister)args[0]!).Dispose();
         Ui.Set(form, "running", false);
-        form.Dispose();
     });
 }

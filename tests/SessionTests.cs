@@ -42,7 +42,6 @@ public class SessionTests
         device.Close();
         IOException closed = await Assert.ThrowsAsync<IOException>(() => loop);
         Assert.Equal("Remote end closed the connection", closed.Message);
-        form.Dispose();
     });
 
     [Fact]

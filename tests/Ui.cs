@@ -12,6 +12,10 @@ internal static class Ui
 {
     private static readonly SynchronizationContext Context;
     public static readonly List<string> Dialogs = [];
+    /// <summary>
+    /// The answer given to the next message boxes.
+    /// </summary>
+    public static DialogResult Answer = DialogResult.No;
 
     static Ui()
     {
@@ -41,7 +45,7 @@ internal static class Ui
         {
             if (form.GetType().Name != "MessageBoxForm") continue;
             lock (Dialogs) Dialogs.Add(form.Text + ": " + Get(form, "msgbox_text"));
-            form.DialogResult = DialogResult.No;
+            form.DialogResult = Answer;
         }
     }
 
@@ -93,14 +97,30 @@ internal static class Ui
     }
 
     /// <summary>
-    /// A shown main window, made as Program.Main makes it, with Program's field pointing at it.
+    /// Puts the settings back to their defaults through the Settings tab's Reset button.
+    /// </summary>
+    public static void ResetSettings(Form1 form)
+    {
+        Get<TabControl>(form, "TabControl").SelectedTab = Get<TabPage>(form, "SettingsTab");
+        Answer = DialogResult.Yes;
+        Get<Button>(form, "ResetSettingButton").PerformClick();
+        Answer = DialogResult.No;
+    }
+
+    private static Form1? main;
+
+    /// <summary>
+    /// The shown main window, made as Program.Main makes it, with Program's field pointing at it.
+    /// Like the program, the tests share one: every window binds itself to the settings for the
+    /// life of the process.
     /// </summary>
     public static async Task<Form1> ShowForm1()
     {
-        Form1 form = new("/tmp/user.config", string.Empty);
-        typeof(Program).GetField("form", BindingFlags.Static | BindingFlags.NonPublic)!.SetValue(null, form);
-        form.Show();
-        await Until(() => Get<bool>(form, "componentsInitialized"));
-        return form;
+        if (main is { IsDisposed: false }) return main;
+        main = new("/tmp/user.config", string.Empty);
+        typeof(Program).GetField("form", BindingFlags.Static | BindingFlags.NonPublic)!.SetValue(null, main);
+        main.Show();
+        await Until(() => Get<bool>(main, "componentsInitialized"));
+        return main;
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using DraroNex;
 
 namespace _232key_Pro {
+	[TypeDescriptionProvider(typeof(ChangedEventsProvider))]
 	public class DeviceBindingDataSource : INotifyPropertyChanged {
 		public string Name {
 			get {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 
 namespace _232key_Pro {
+	[TypeDescriptionProvider(typeof(ChangedEventsProvider))]
 	public class FileBindingDataSource : INotifyPropertyChanged {
 		public string Name {
 			get {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 
 namespace _232key_Pro {
+	[TypeDescriptionProvider(typeof(ChangedEventsProvider))]
 	public class PollingBindingDataSource : INotifyPropertyChanged {
 		public string Name {
 			get {

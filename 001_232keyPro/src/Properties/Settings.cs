@@ -2,6 +2,7 @@ using System.Configuration;
 
 namespace _232key_Pro.Properties;
 
+[System.ComponentModel.TypeDescriptionProvider(typeof(ChangedEventsProvider))]
 internal sealed partial class Settings
 {
     /// <summary>
