@@ -50,4 +50,26 @@ public sealed class ComTests : IDisposable
         cts.Cancel();
         await Assert.ThrowsAnyAsync<OperationCanceledException>(() => loop);
     }
+
+    [Fact]
+    public Task Auto_detect_lists_each_port_and_selects_the_best() => Ui.Run(async () =>
+    {
+        Form1 form = await Ui.ShowForm1();
+        Ui.Get<TabControl>(form, "TabControl").SelectedTab = Ui.Get<TabPage>(form, "DeviceTab");
+        Ui.Get<RadioButton>(form, "ComRadioButton").Checked = true;
+        form.BeginInvoke(() => Ui.Get<Button>(form, "AutoDetectButton").PerformClick());
+        await Ui.Until(() => Application.OpenForms.OfType<AutoPortDialog>().Any());
+        AutoPortDialog dialog = Application.OpenForms.OfType<AutoPortDialog>().Single();
+        ListBox list = dialog.Controls.OfType<ListBox>().Single();
+        await Ui.Until(() => list.Items.Cast<string>().Any(item => item.StartsWith("Best port") || item.StartsWith("Could not")));
+        Assert.Contains($"Testing {Port}...", list.Items.Cast<string>());
+        Assert.Contains($"{Port}: confidence 3", list.Items.Cast<string>());
+        // Other ports of the machine may answer as well; the first with the highest score wins.
+        string best = list.Items.Cast<string>().Last();
+        Assert.StartsWith("Best port: ", best);
+        Assert.Equal(best.Split(' ')[2], Ui.Get<ComboBox>(form, "ComPortComboBox").SelectedValue);
+        dialog.Controls.OfType<Button>().Single().PerformClick();
+        await Ui.Until(() => !dialog.Visible);
+        Ui.ResetSettings(form);
+    });
 }
