@@ -38,6 +38,7 @@ public class StartTests
         string data = Path.Combine(Path.GetTempPath(), "232key-start-" + Guid.NewGuid().ToString("N"));
         string first = StartUntilSaved(data);
         Assert.Matches("name=\"UPGRADEREQUIRED\" serializeAs=\"String\">\\s*<value>False</value>", first);
+        Assert.Matches("name=\"PROCESSSCRIPT\" serializeAs=\"String\">\\s*<value>return value;</value>", first);
 
         string older = Path.Combine(Path.GetDirectoryName(UserConfig(data))!, "1.9.0.0", "user.config");
         Directory.Delete(Path.Combine(data, "Vendor"), true);

@@ -6,11 +6,13 @@ namespace _232key_Pro.Properties;
 internal sealed partial class Settings
 {
     /// <summary>
-    /// Mono's settings provider serializes a value that was never read as null, and a null HOTKEY
-    /// makes KeysConverter throw; every value is read before saving so that each has its value.
+    /// Mono's settings provider writes a value still at its default as empty, which reads back as
+    /// an empty string (and makes KeysConverter throw on HOTKEY), so every value is loaded and
+    /// marked as set before saving.
     /// </summary>
     public Settings() => SettingsSaving += (s, e) =>
     {
         foreach (SettingsProperty property in Properties) _ = this[property.Name];
+        foreach (SettingsPropertyValue value in PropertyValues) value.PropertyValue = value.PropertyValue;
     };
 }
