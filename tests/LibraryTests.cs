@@ -49,11 +49,11 @@ public class LibraryTests
     }
 
     [Fact]
-    public void Input_panel_holds_the_connection_settings()
+    public Task Input_panel_holds_the_connection_settings() => Ui.Run(() =>
     {
         using InputUserControl panel = new();
         IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
         Assert.Contains(All(panel), control => control is ComboBox { Name: "DeviceComboBox" });
         Assert.Contains(All(panel), control => control is TextBox { Name: "IpPortTextBox" });
-    }
+    });
 }

@@ -31,7 +31,7 @@ internal static class Session
     public static void Focus(Form window)
     {
         window.Activate();
-        System.Diagnostics.Process.Start("xdotool", "windowfocus --sync " + window.Handle.ToInt64())!.WaitForExit();
+        System.Diagnostics.Process.Start("xdotool", "windowfocus --sync " + window.Handle.ToInt64())!.WaitForExit(5000);
     }
 
     public static void Key(string keys) => System.Diagnostics.Process.Start("xdotool", "key " + keys)!.WaitForExit();

@@ -22,12 +22,13 @@ public class SessionTests
         (TcpClientInput input, TcpClient device) = await Session.ConnectTcp(cts);
         Progress<ProgressReport> progress = new(form.eventLogUpdater.UpdateProgress);
         using KeyboardOutput output = new("default");
-        Task loop = new ScriptLoop(input, output, Session.Host("return value + \"|\";"), cts, Session.DeviceRegex("GENERIC"),
+        Task loop = new ScriptLoop(input, output, Session.Host("return value + \"|\\n\";"), cts, Session.DeviceRegex("GENERIC"),
             true, null, progress, true).ComplexReadWriteLoop();
 
         Session.Send(device, "ST,GS, 12.34,kg\n   \nno value\nUS,+0005.259  N\n");
         await Ui.Until(() => box.Text.Contains("+0005.259|"));
-        Assert.Equal(" 12.34|+0005.259|", box.Text);
+        await Ui.Until(() => box.Lines.Length == 3);
+        Assert.Equal([" 12.34|", "+0005.259|", ""], box.Lines);
 
         RichTextBox log = Session.EventLog(form);
         await Ui.Until(() => log.Text.Contains("US,+0005.259  N<10>"));
