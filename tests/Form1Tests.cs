@@ -117,8 +117,14 @@ public class Form1Tests
         Assert.False(form.IsDisposed);
         Ui.Set(form, "running", false);
         Settings.Default.KEYS = null;
+        Settings.Default.IPADDRESS = "scale.local";
+        form.ValidateChildren();
+        Assert.NotEqual("", Ui.Get<ErrorProvider>(form, "errorProvider").GetError(Ui.Get<ComboBox>(form, "ComPortComboBox")));
         form.Close();
+        Assert.True(form.IsDisposed);
+        Settings.Default.Reload();
+        Assert.Equal("scale.local", Settings.Default.IPADDRESS);
         Assert.Empty(Settings.Default.KEYS);
-        Ui.ResetSettings(form);
+        Ui.ResetSettings(await Ui.ShowForm1());
     });
 }

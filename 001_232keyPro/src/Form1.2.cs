@@ -255,6 +255,11 @@ public partial class Form1 : Form
     /// <param name="e">Event arguments.</param>
     private void Form1_FormClosing(object? sender, FormClosingEventArgs e)
     {
+        // Under Mono, closing validates every control, those on hidden tab pages too, and starts
+        // with Cancel set when one fails (Windows checks only the focused control), so any marked
+        // field would keep the window open. A marked field does not stop the close; the settings
+        // are saved as they stand.
+        e.Cancel = false;
         if (this.running)
         {
             var dialogResult = MessageBox.Show(this, "Data collection is still running! Do you really want to quit?", "Exit", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
