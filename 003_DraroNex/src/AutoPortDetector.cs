@@ -253,8 +253,10 @@ public class AutoPortDetector
             // parentheses.
             using var searcher = new ManagementObjectSearcher(
                 "SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%(COM%'");
-            foreach (ManagementObject obj in searcher.Get().Cast<ManagementObject>())
+            using ManagementObjectCollection objects = searcher.Get();
+            foreach (ManagementObject obj in objects.Cast<ManagementObject>())
             {
+                using ManagementObject disposedAfterUse = obj;
                 var name = obj["Name"]?.ToString() ?? "";
                 if (name.Contains("Intel", StringComparison.OrdinalIgnoreCase) &&
                     name.Contains("AMT",   StringComparison.OrdinalIgnoreCase))

@@ -7,6 +7,9 @@ namespace DraroNex;
 public class EventLogUpdater
 {
     private int eventLogCount;
+    // Update is also called from worker threads, UpdateProgress on the UI thread; both change
+    // the count under this lock.
+    private readonly object eventLogCountLock = new();
     private int MaxLines { get; set; }
     private Form Form { get; }
     private RichTextBox RichTextBox { get; }
@@ -32,7 +35,7 @@ public class EventLogUpdater
     /// <param name="addTimestamp"></param>
     public void Update(string message, bool addTimestamp = false)
     {
-        checked { eventLogCount++; }
+        lock (eventLogCountLock) checked { eventLogCount++; }
         if (addTimestamp) Form.BeginInvoke(new Action(() => RichTextBox.AppendText(DateTime.Now.ToString("T", DateTimeFormatInfo.InvariantInfo) + ": " + message + Environment.NewLine)));
         // No timestamp.
         else Form.BeginInvoke(new Action(() => RichTextBox.AppendText(message + Environment.NewLine)));
@@ -49,14 +52,17 @@ public class EventLogUpdater
     /// </summary>
     public void UpdateProgress(ProgressReport report)
     {
-        // Checked, so an overflow throws instead of wrapping to a negative count.
-        checked { eventLogCount++; }
-        // When the count passes MaxLines, the log is cleared and this report becomes line 1 again.
-        // With MaxLines 100, the 101st report clears the box and starts the new page.
-        if (eventLogCount > MaxLines)
+        lock (eventLogCountLock)
         {
-            eventLogCount = 1;
-            RichTextBox.Clear();
+            // Checked, so an overflow throws instead of wrapping to a negative count.
+            checked { eventLogCount++; }
+            // When the count passes MaxLines, the log is cleared and this report becomes line 1
+            // again. With MaxLines 100, the 101st report clears the box and starts the new page.
+            if (eventLogCount > MaxLines)
+            {
+                eventLogCount = 1;
+                RichTextBox.Clear();
+            }
         }
         if (report.Line.Received)
         {

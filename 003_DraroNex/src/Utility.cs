@@ -487,7 +487,8 @@ public static async Task<Line> ReadNextLineAsync(Stream s, int terminator, Encod
             using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(5));
             try
             {
-                return Task.Run(() => GetComPortsInternal(cts.Token), cts.Token).GetAwaiter().GetResult();
+                // The WMI query cannot observe the token, so the wait for it ends on the token.
+                return Task.Run(() => GetComPortsInternal(cts.Token), cts.Token).WaitAsync(cts.Token).GetAwaiter().GetResult();
             }
             catch (OperationCanceledException)
             {
@@ -513,8 +514,10 @@ public static async Task<Line> ReadNextLineAsync(Stream s, int terminator, Encod
                 using var searcher = new ManagementObjectSearcher(
                     "SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%(COM%'");
 
-                foreach (ManagementObject hardwareObject in searcher.Get().Cast<ManagementObject>())
+                using ManagementObjectCollection hardwareObjects = searcher.Get();
+                foreach (ManagementObject hardwareObject in hardwareObjects.Cast<ManagementObject>())
                 {
+                    using ManagementObject disposedAfterUse = hardwareObject;
                     var name = hardwareObject["Name"]?.ToString() ?? "";
                     var portName = ExtractPortName(name);
 
