@@ -123,6 +123,7 @@ namespace RaldeZo
                     }
                     catch (XmlException) { /* Ignore malformed XML files */ }
                     catch (IOException) { /* Ignore files that cannot be read */ }
+                    catch (UnauthorizedAccessException) { /* Ignore files that access is denied to */ }
                 }
             }
             catch (Exception)
