@@ -187,10 +187,11 @@ namespace _232key_Pro
         // Constructor
         public Form1(string settingsFile, string initialEvents = "")
         {
-            // Setting an invariant UI culture before InitializeComponent means resources and later
-            // parsing of settings text (bit rate, timeout, port) do not depend on the user's
-            // regional format, such as a comma as the decimal separator.
+            // Setting an invariant culture and UI culture before InitializeComponent means resources
+            // and later parsing of settings text (bit rate, timeout, port) do not depend on the
+            // user's regional format, such as a comma as the decimal separator.
             CultureInfo.CurrentUICulture = new CultureInfo("", false);
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture;
             // Threads created after this point also use the invariant culture, so background
             // parsing matches what the UI thread does.
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentUICulture;

@@ -16,9 +16,9 @@ namespace _232key_Pro {
 			}
 		}
 		public void Refresh(object sender, EventArgs e) {
-			// Only POLLINGENABLED or HOTKEY changes re-raise Name; event args that are not
+			// Only changes of the settings that Name reads re-raise it; event args that are not
 			// PropertyChangedEventArgs give a null name and are ignored.
-			if (new string[] { "POLLINGENABLED", "HOTKEY" }.Contains((e as PropertyChangedEventArgs)?.PropertyName)) {
+			if (new string[] { "POLLINGENABLED", "COMMAND", "POLLINGUSETIMER", "HOTKEY" }.Contains((e as PropertyChangedEventArgs)?.PropertyName)) {
 				OnPropertyChanged("Name");
 			}
 		}
