@@ -64,7 +64,7 @@ namespace _232key_Pro
             HotkeyTextBox = new TextBox();
             IgnoreEmptyLinesCheckBox = new CheckBox();
             FileButton = new Button();
-            copySettingsButton = new Button();
+            ImportSettingsButton = new Button();
             SetDefaultCommandButton = new SetDefaultCommandButton();
             RefreshButton = new Button();
             SetDefaultsButton = new Button();
@@ -493,17 +493,17 @@ namespace _232key_Pro
             FileButton.UseVisualStyleBackColor = true;
             FileButton.Click += FileButton_Click;
             // 
-            // copySettingsButton
+            // ImportSettingsButton
             // 
-            copySettingsButton.Location = new Point(198, 22);
-            copySettingsButton.Margin = new Padding(4, 3, 4, 23);
-            copySettingsButton.Name = "copySettingsButton";
-            copySettingsButton.Size = new Size(200, 27);
-            copySettingsButton.TabIndex = 2;
-            copySettingsButton.Text = "&Import from previous version…";
-            toolTip.SetToolTip(copySettingsButton, "Look for settings from previous 232key Pro version on this computer");
-            copySettingsButton.UseVisualStyleBackColor = true;
-            copySettingsButton.Click += ImportSettingsButton_Click;
+            ImportSettingsButton.Location = new Point(198, 22);
+            ImportSettingsButton.Margin = new Padding(4, 3, 4, 23);
+            ImportSettingsButton.Name = "ImportSettingsButton";
+            ImportSettingsButton.Size = new Size(200, 27);
+            ImportSettingsButton.TabIndex = 2;
+            ImportSettingsButton.Text = "&Import from previous version…";
+            toolTip.SetToolTip(ImportSettingsButton, "Look for settings from previous 232key Pro version on this computer");
+            ImportSettingsButton.UseVisualStyleBackColor = true;
+            ImportSettingsButton.Click += ImportSettingsButton_Click;
             // 
             // SetDefaultCommandButton
             // 
@@ -580,7 +580,7 @@ namespace _232key_Pro
             MinimizeToTrayCheckBox.Text = "Minimize to &notification area";
             toolTip.SetToolTip(MinimizeToTrayCheckBox, "Minimize to notification area (system tray) after successful start");
             MinimizeToTrayCheckBox.UseVisualStyleBackColor = true;
-            MinimizeToTrayCheckBox.CheckedChanged += checkBox1_CheckedChanged;
+            MinimizeToTrayCheckBox.CheckedChanged += MinimizeToTrayCheckBox_CheckedChanged;
             // 
             // AboutTab
             // 
@@ -773,7 +773,7 @@ namespace _232key_Pro
             // UserSettingsGroupBox
             // 
             UserSettingsGroupBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            UserSettingsGroupBox.Controls.Add(copySettingsButton);
+            UserSettingsGroupBox.Controls.Add(ImportSettingsButton);
             UserSettingsGroupBox.Controls.Add(ReloadSettingsButton);
             UserSettingsGroupBox.Controls.Add(ResetSettingButton);
             UserSettingsGroupBox.Location = new Point(7, 438);
@@ -1002,7 +1002,7 @@ namespace _232key_Pro
             PollingGroupBox.Size = new Size(568, 190);
             PollingGroupBox.TabIndex = 1;
             PollingGroupBox.TabStop = false;
-            PollingGroupBox.Enter += groupBox3_Enter;
+            PollingGroupBox.Enter += PollingGroupBox_Enter;
             // 
             // HotkeyLabel
             // 

@@ -1073,7 +1073,7 @@ public partial class Form1 : Form
     /// </summary>
     /// <param name="sender">Event source.</param>
     /// <param name="e">Event arguments.</param>
-    private void groupBox3_Enter(object sender, EventArgs e)
+    private void PollingGroupBox_Enter(object sender, EventArgs e)
     {
         /* Does nothing. */
     }

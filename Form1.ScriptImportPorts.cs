@@ -246,7 +246,7 @@ namespace _232key_Pro
             dialog.ShowDialog(this);
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void MinimizeToTrayCheckBox_CheckedChanged(object sender, EventArgs e)
         {
         }
 

@@ -180,7 +180,7 @@ namespace _232key_Pro
         private RadioButton LoadFromFileRadioButton;
         private RadioButton UseScriptRadioButton;
         private TextBox ScriptTextBox;
-        private Button copySettingsButton;
+        private Button ImportSettingsButton;
         private Button AutoDetectButton;
         private CheckBox MinimizeToTrayCheckBox;
 

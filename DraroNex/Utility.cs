@@ -391,7 +391,7 @@ public static async Task<Line> ReadNextLineAsync(Stream s, int terminator, Encod
         // Split the string by the separator
         var parts = hexString.Split(separator); 
         var byteList = new List<byte>(parts.Length);
-        var convertedAll = true; // shorthand for conversion error
+        var noneConverted = true;
 
         foreach (var part in parts)
         {
@@ -399,10 +399,10 @@ public static async Task<Line> ReadNextLineAsync(Stream s, int terminator, Encod
             if (byte.TryParse(part, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out var b))
             {
                 byteList.Add(b);
-                convertedAll = false;
+                noneConverted = false;
             }
         }
-        if (convertedAll)
+        if (noneConverted)
             return [];
 
         return [.. byteList]; // Convert the list to an array
