@@ -51,7 +51,7 @@ public class FileOutputAddInfo : FileOutput
     /// <summary>
     /// BigInteger, so the line number cannot overflow however long the file grows.
     /// </summary>
-    protected BigInteger LineNumber = (BigInteger)0;
+    protected BigInteger LineNumber = BigInteger.Zero;
 
     internal FileOutputAddInfo(Stream stream) : base(stream) { }
 

@@ -36,7 +36,7 @@ public static class Utility
             {
                 int cp = c;
                 if (cp is >= 0x20 and <= 0x7E)   // printable ASCII
-                    sb.Append((char)cp);
+                    sb.Append(c);
                 else
                     sb.Append("<").Append(cp).Append(">");
             }
@@ -82,9 +82,8 @@ public static class Utility
         var commentNo = string.Empty;
         if (comment.Length > 0)
             commentNo = $"{comment}{separator}";
-        var additionalInfo = lineNo + commentNo;
 
-        return additionalInfo;
+        return lineNo + commentNo;
     }
 
     /// <summary>
@@ -348,8 +347,7 @@ public static async Task<Line> ReadNextLineAsync(Stream s, int terminator, Encod
 
     public static MatchCollection Matches(string input, Regex rx)
     {
-        var matches = rx.Matches(input);
-        return matches;
+        return rx.Matches(input);
     }
 
     [Obsolete("use version that sends byte[] instead")]
@@ -615,7 +613,7 @@ public static async Task<Line> ReadNextLineAsync(Stream s, int terminator, Encod
             resultValue = double.Parse(s, System.Globalization.NumberStyles.Number,
                 System.Globalization.CultureInfo.InvariantCulture);
         }
-        catch (Exception e)
+        catch (Exception)
         {
             resultValue = null;
         }

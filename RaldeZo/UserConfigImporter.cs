@@ -160,8 +160,6 @@ namespace RaldeZo
             if (skipSettings == null)
                 skipSettings = new HashSet<string>();
 
-            string settingsFilePath = userConfigFile;
-
             // Secure XML parsing settings
             XmlReaderSettings readerSettings = new()
             {
@@ -169,7 +167,7 @@ namespace RaldeZo
                 XmlResolver = null,
             };
 
-            using XmlReader reader = XmlReader.Create(settingsFilePath, readerSettings);
+            using XmlReader reader = XmlReader.Create(userConfigFile, readerSettings);
             XDocument doc = XDocument.Load(reader);
 
             // First element with this local name anywhere in the file; without one, nothing is
