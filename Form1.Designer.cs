@@ -320,7 +320,7 @@ namespace _232key_Pro
             IpPortTextBox.Size = new Size(90, 23);
             IpPortTextBox.TabIndex = 4;
             toolTip.SetToolTip(IpPortTextBox, "Port number from 1 to 65535");
-            IpPortTextBox.Validating += PortNumberTextBox_Validating;
+            IpPortTextBox.Validating += IpPortTextBox_Validating;
             // 
             // IpAddressTextBox
             // 

@@ -406,11 +406,11 @@ public partial class Form1 : Form
     }
 
     /// <summary>
-    /// Validating event handler for PortNumberTextBox control.
+    /// Validating event handler for IpPortTextBox control.
     /// </summary>
     /// <param name="sender">Event source.</param>
     /// <param name="e">Event data.</param>
-    private void PortNumberTextBox_Validating(object sender, CancelEventArgs e)
+    private void IpPortTextBox_Validating(object sender, CancelEventArgs e)
     {
         var isValid = !this.TcpRadioButton.Checked || SettingsHelper.IpPort.IsValid(((TextBox)sender).Text);
 
